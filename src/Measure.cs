@@ -467,9 +467,7 @@ namespace IXMEBEX
                 // result is 2; the mean of the sizes would be 4.
                 average = System.Math.Abs(average / _PointsGraphFilterData.Count);
 
-                // This writes to Session.CurrentMeasure, which must be non-null whenever filtered
-                // points are passed, or the constructor ends with a NullReferenceException.
-                IXMEBEX.Session.CurrentMeasure._AverageRa = average;
+                this._AverageRa = average;
             }
         }
 
@@ -519,9 +517,7 @@ namespace IXMEBEX
 
 
 
-                // As above, Session.CurrentMeasure has to be set before this runs with filtered
-                // points.
-                IXMEBEX.Session.CurrentMeasure._AverageRa = average;
+                this._AverageRa = average;
             }
         }
 

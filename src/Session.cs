@@ -70,8 +70,7 @@ namespace IXMEBEX
 
         /// <summary>
         /// Static, so it is shared by all Session instances and lives for the whole process. It is
-        /// null until assigned. Both Measure constructors write their computed average into it
-        /// whenever they receive filtered points, so it must be set before such a Measure is built.
+        /// null until assigned.
         /// </summary>
         public static Measure CurrentMeasure;
         /// <summary>
