@@ -1,5 +1,7 @@
 using System; 
 using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
 using PMFRM2M;
 using System.Windows.Forms;
 using System.Drawing.Drawing2D;
@@ -394,8 +396,11 @@ namespace IXMEBEX
 
 
         /// <summary>
-        /// The name is stored before it is checked, so Filename also takes an empty name. Returns
-        /// true only for a non-empty name. A null name is stored first and then throws
+        /// The name is stored before it is checked, so Filename also takes an empty name. For a
+        /// non-empty name the file that SaveData wrote is read: _values gets the saved values, and
+        /// MeasureName, Parameter, SamplingLength, EvaluationLength, MeasureAverage and guid get the
+        /// saved name, order parameter, lengths, average and guid; the filtered points are not read
+        /// back. Returns true only for a non-empty name. A null name is stored first and then throws
         /// NullReferenceException when Length is read.
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -405,6 +410,14 @@ namespace IXMEBEX
 
             if (filename.Length > 0)
             {
+                string[] lines = File.ReadAllLines(filename);
+                _MeasureName = lines[0];
+                _values = new List<double>(Array.ConvertAll(lines[1].Split(new char[] { ';' }, StringSplitOptions.RemoveEmptyEntries), v => double.Parse(v, CultureInfo.InvariantCulture)));
+                _Parameter = lines[2];
+                _SamplingLength = lines[3];
+                _EvaluationLength = lines[4];
+                _measureAverage = lines[6];
+                _guid = lines[7];
                 return true;
             }
 
@@ -415,6 +428,17 @@ namespace IXMEBEX
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public bool SaveData(string filename, string name, List<double> _values, string _OrderParameter, string _SamplingLength, string _EvaluationLength, List<short> _PointsGraphFilterData, string _measureAverage, string guid)
         {
+            File.WriteAllLines(filename, new string[]
+            {
+                name,
+                string.Join(";", _values.ConvertAll(v => v.ToString("R", CultureInfo.InvariantCulture))),
+                _OrderParameter,
+                _SamplingLength,
+                _EvaluationLength,
+                string.Join(";", _PointsGraphFilterData.ConvertAll(p => p.ToString(CultureInfo.InvariantCulture))),
+                _measureAverage,
+                guid
+            });
 		return true;	
 	}
 	}
