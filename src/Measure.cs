@@ -11,6 +11,9 @@ namespace IXMEBEX
     /// </summary>
     public class Measure
     {
+        /// <summary> One generator for every guid, so measures built in the same clock tick get different guids. </summary>
+        private static readonly Random _GuidRandom = new Random();
+
         /// <summary>
         /// The constructors set Ra, Rq, Rz and Rt. Rp, Rv, Rc, Rsm, Rsk, the serial number, unit
         /// and language stay null until their setters are called.
@@ -431,7 +434,7 @@ namespace IXMEBEX
         {
             // The guid is the decimal text of Random.Next, a non-negative int from 0 to
             // 2147483646.
-            Random random = new Random();
+            Random random = _GuidRandom;
             int randomInt = random.Next();
 
             _guid = randomInt.ToString();
@@ -481,7 +484,7 @@ namespace IXMEBEX
         {
             if (guid == "")
             {
-                Random random = new Random();
+                Random random = _GuidRandom;
                 int randomInt = random.Next();
 
                 _guid = randomInt.ToString();
