@@ -434,10 +434,7 @@ namespace IXMEBEX
         {
             // The guid is the decimal text of Random.Next, a non-negative int from 0 to
             // 2147483646.
-            Random random = _GuidRandom;
-            int randomInt = random.Next();
-
-            _guid = randomInt.ToString();
+            _guid = _GuidRandom.Next().ToString();
 
             this._MeasureName = _MeasureName;
             this._Ra = _Ra;
@@ -484,10 +481,7 @@ namespace IXMEBEX
         {
             if (guid == "")
             {
-                Random random = _GuidRandom;
-                int randomInt = random.Next();
-
-                _guid = randomInt.ToString();
+                _guid = _GuidRandom.Next().ToString();
             }
             else
                 this._guid = guid;
